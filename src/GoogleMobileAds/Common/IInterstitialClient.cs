@@ -1,0 +1,34 @@
+using UnityEngine;
+using System;
+
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// The load outcome arrives through OnAdLoaded or OnAdFailedToLoad. IsLoaded can be checked
+    /// before ShowInterstitial.
+    /// </summary>
+    public interface IInterstitialClient
+    {
+        event EventHandler<EventArgs> OnAdLoaded;
+
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        event EventHandler<EventArgs> OnAdOpening;
+
+        event EventHandler<EventArgs> OnAdClosed;
+
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        void CreateInterstitialAd(string adUnitId);
+
+        void LoadAd(AdRequest request);
+
+        bool IsLoaded();
+
+        void ShowInterstitial();
+
+        void DestroyInterstitial();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// This Animator state behaviour overrides nothing, so attaching it has no effect.
+/// </summary>
+public class movimiento : StateMachineBehaviour {
+
+
+}

@@ -183,7 +183,7 @@ public class MovePlayers : MonoBehaviour {
                 // Reported only when signed in; the callback ignores the result.
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportScore(bestScore, "LEADERBOARD_ID_PLACEHOLDER", (bool success) =>
+                    Social.ReportScore(bestScore, GPGSIds.leaderboard_scoreboard_zombi, (bool success) =>
                     {
 
                     });

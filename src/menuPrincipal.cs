@@ -70,7 +70,7 @@ public class menuPrincipal : MonoBehaviour {
     {
         if (Social.localUser.authenticated)
         {
-            PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_scoreboard_zombi);
         }
         else
         {

@@ -128,9 +128,9 @@ public static class Escenas
         oleadas.zombies = new[] { Zombi("zombie", restos), Zombi("zombieGordo", restos) };
         oleadas.waves = new[]
         {
-            new Wave_Spawner.Wave { name = "oleada 1", enemy = oleadas.zombies[0].transform, count = 2, rate = 1, speedZombie = 120 },
-            new Wave_Spawner.Wave { name = "oleada 2", enemy = oleadas.zombies[0].transform, count = 4, rate = 2, speedZombie = 150 },
-            new Wave_Spawner.Wave { name = "oleada 3", enemy = oleadas.zombies[1].transform, count = 6, rate = 2, speedZombie = 180 },
+            new Wave_Spawner.Wave { name = "oleada 1", enemy = oleadas.zombies[0].transform, count = 2, rate = 0.5f, speedZombie = 120 },
+            new Wave_Spawner.Wave { name = "oleada 2", enemy = oleadas.zombies[0].transform, count = 3, rate = 2, speedZombie = 150 },
+            new Wave_Spawner.Wave { name = "oleada 3", enemy = oleadas.zombies[1].transform, count = 4, rate = 2, speedZombie = 180 },
         };
         oleadas.spawnPoints = new Transform[4];
         for (int i = 0; i < 4; i++)

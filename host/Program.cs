@@ -113,7 +113,8 @@ public static class Program
             line += (renderer.enabled ? "" : " [hidden]") + Look(renderer.color, renderer.sprite);
         if (g.GetComponent<Graphic>() is Graphic graphic) line += Look(graphic.color, (graphic as Image)?.sprite);
         if (!(g.transform is RectTransform))
-            line += string.Format(CultureInfo.InvariantCulture, " x={0:0.#} z={1:0.#}", g.transform.position.x, g.transform.position.z);
+            line += string.Format(CultureInfo.InvariantCulture, " x={0:0.#} z={1:0.#}", Math.Round(g.transform.position.x, 1) + 0.0,
+                Math.Round(g.transform.position.z, 1) + 0.0);
         Console.WriteLine(line);
         foreach (Transform child in g.transform.children.Where(c => c.gameObject.activeSelf)) Show(child.gameObject, depth + 1);
     }

@@ -107,7 +107,9 @@ public class GameJobs : Driven
     public void ShotZombiesBleedDieForScoreAndLeaveFadingRemains()
     {
         Game();
-        string said = Hunt(9);
+        string seen = string.Concat(Enumerable.Range(0, 90).Select(_ => Hunt(0.1f) + Run("show")));
+        Assert.Contains("sangre(Clone)", seen);
+        Assert.Equal(0, Count("sangre(Clone)"));
         Assert.Equal("20", Text("ScoreValue"));
         Assert.Contains("restosZombie(Clone) color=255,255,255,", Seen("restosZombie(Clone)"));
     }

@@ -19,7 +19,7 @@ public class PlayJobs : Driven
         Run("wait 10.4");
         Assert.Null(Seen("mina(Clone)"));
         Assert.NotNull(Seen("explosion(Clone)"));
-        Assert.NotNull(Seen("chamusque(Clone)"));
+        Assert.StartsWith("chamusque(Clone) color=255,255,255,2", Seen("chamusque(Clone)"));
         Assert.Equal(0, Count("ondaExpansiva(Clone)"));
         Assert.Equal("10", Text("ScoreValue"));
         Assert.Equal("100", Text("HealthValue"));

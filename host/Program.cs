@@ -27,6 +27,7 @@ public static class Program
         Runtime.Reset();
         PlayGamesPlatform.Reset();
         RewardBasedVideoAd.Reset();
+        menuPrincipal.rewardBasedEventHandlersSet = false;
         quit = false;
         Application.quitting += () =>
         {

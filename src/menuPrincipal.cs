@@ -13,7 +13,7 @@ public class menuPrincipal : MonoBehaviour {
     public InterstitialAd interstitial;
     public RewardBasedVideoAd rewardBasedVideo;
     public Text textA, textB, textC, txtMinas, txtCubiertas, txtCarne;
-    public bool rewardBasedEventHandlersSet = false;
+    public static bool rewardBasedEventHandlersSet = false;
     public Image imageA, imageB, imageC;
     public AudioClip luzSound,soundtrack;
     public AudioSource audioLuz;

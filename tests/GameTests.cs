@@ -212,6 +212,15 @@ public class MenuJobs : Driven
     }
 
     [Fact]
+    public void AVideoWatchedAfterAReturnFromTheGamePaysOnce()
+    {
+        Game("click goToHome", "wait 0.1");
+        Coins(0);
+        Run("click verVideo");
+        Assert.Equal("25", Text("Monedas"));
+    }
+
+    [Fact]
     public void TheMusicToggleSwapsTheMuteSprite()
     {
         Run("click pausarMusica");

@@ -26,7 +26,7 @@ public static class Escenas
         musica.clip = menu.soundtrack;
 
         GameObject canvas = UI("Canvas", null);
-        UI("Monedas", canvas).AddComponent<Text>().gameObject.AddComponent<coinsController>();
+        Etiqueta<coinsController>("Monedas", canvas);
         GameObject inicial = Panel(menu, "menuInicial", canvas, "txtStart txtTienda");
         inicial.SetActive(true);
         UI("mute", inicial).AddComponent<Image>().sprite = menu.SprMute;
@@ -99,11 +99,11 @@ public static class Escenas
         jugador.bullet.blood = sangre;
         jugador.blood = Prefab("charcoSangre", "Untagged", 150, typeof(SpriteRenderer));
 
-        UI("ScoreValue", canvas).AddComponent<Text>().gameObject.AddComponent<ScoreController>();
-        UI("HealthValue", Panel(jugador, "barraSalud", canvas, "", true)).AddComponent<Text>().gameObject.AddComponent<HealthController>();
+        Etiqueta<ScoreController>("ScoreValue", canvas);
+        Etiqueta<HealthController>("HealthValue", Panel(jugador, "barraSalud", canvas, "", true));
         Panel(jugador, "barraAmmo", canvas, "ammoText cargadorText", true);
         GameObject chaleco = Panel(jugador, "menuChaleco", canvas, "");
-        kevlarController kevlar = UI("KevlarValue", chaleco).AddComponent<Text>().gameObject.AddComponent<kevlarController>();
+        kevlarController kevlar = Etiqueta<kevlarController>("KevlarValue", chaleco);
         kevlar.menuKevlar = chaleco;
         jugador.jsMovement = Palanca(jugador.joystickIzquierdo = UI("joystickIzquierdo", canvas), 0, 0).AddComponent<VJHandler>();
         jugador.joystickDisparar = Palanca(jugador.joystickDerecho = UI("joystickDerecho", canvas), 1280, 1)
@@ -115,7 +115,7 @@ public static class Escenas
         UI("hitSangre", canvas).AddComponent<Image>().gameObject.AddComponent<hitSangre>();
         GameObject muerte = Panel(jugador, "menuMuerte", canvas, "textoCoins");
         Campos(menus, muerte, "txtExitM txtScore txtBestScore txtYouGet txtCoins");
-        UI("BestScoreValue", muerte).AddComponent<Text>().gameObject.AddComponent<ScoreController>();
+        Etiqueta<ScoreController>("BestScoreValue", muerte);
         Panel(jugador, "placaNegra", canvas, "").AddComponent<Image>().gameObject.AddComponent<volverNegro>();
 
         Objeto("hitniebla", "Untagged", 1, true, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
@@ -168,6 +168,14 @@ public static class Escenas
         objeto.AddComponent<RectTransform>();
         if (padre) objeto.transform.SetParent(padre.transform, false);
         return objeto;
+    }
+
+    /// <summary>A label whose script keeps its text.</summary>
+    static T Etiqueta<T>(string nombre, GameObject padre) where T : MonoBehaviour
+    {
+        GameObject etiqueta = UI(nombre, padre);
+        etiqueta.AddComponent<Text>();
+        return etiqueta.AddComponent<T>();
     }
 
     static GameObject Objeto(string nombre, string tag, float tamano, bool enEscena, params Type[] componentes)

@@ -39,27 +39,28 @@ public static class Program
         Runtime.Frame();
     }
 
-    /// <summary>Runs one command; a press, drag, release or click comes as the input of one frame.</summary>
+    /// <summary>Runs one command, up to a #; a press, drag, release or click comes as the input of one frame.</summary>
     public static void Execute(string line)
     {
-        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string[] words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0 || quit) return;
+        bool Reads(params int[] at) => at.All(i => float.TryParse(words[i], NumberStyles.Float, CultureInfo.InvariantCulture, out _));
         float Number(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
         switch (words[0])
         {
-            case "click" when words.Length > 1:
+            case "click" when words.Length > 1 && (words.Length == 2 || Reads(2)):
                 Runtime.Frame(() => Click(words[1], words.Length > 2 ? (int)Number(2) : 0));
                 break;
-            case "press" when words.Length > 3:
+            case "press" when words.Length > 3 && Reads(2, 3):
                 Runtime.Frame(() => Point<IPointerDownHandler>(words[1], Number(2), Number(3), (h, e) => h.OnPointerDown(e)));
                 break;
-            case "drag" when words.Length > 3:
+            case "drag" when words.Length > 3 && Reads(2, 3):
                 Runtime.Frame(() => Point<IDragHandler>(words[1], Number(2), Number(3), (h, e) => h.OnDrag(e)));
                 break;
             case "release" when words.Length > 1:
                 Runtime.Frame(() => Point<IPointerUpHandler>(words[1], 0, 0, (h, e) => h.OnPointerUp(e)));
                 break;
-            case "wait" when words.Length > 1:
+            case "wait" when words.Length > 1 && Reads(1):
                 for (int i = (int)Math.Round(Number(1) / Runtime.FrameSeconds); i > 0 && !quit; i--) Runtime.Frame();
                 break;
             case "show":
@@ -86,7 +87,8 @@ public static class Program
             if (method is null || !script.enabled) continue;
             object[] args = method.GetParameters()
                 .Select(p => p.ParameterType == typeof(int) ? (object)number : new PointerEventData()).ToArray();
-            method.Invoke(script, args);
+            try { method.Invoke(script, args); }
+            catch (TargetInvocationException e) { Runtime.Report(script, e.InnerException); }
             return;
         }
         Console.WriteLine($"nothing to click: {name}");
@@ -101,7 +103,9 @@ public static class Program
             return;
         }
         var data = new PointerEventData { position = new Vector2(x, y) };
-        foreach (THandler handler in target.GetComponents<THandler>()) send(handler, data);
+        foreach (THandler handler in target.GetComponents<THandler>())
+            try { send(handler, data); }
+            catch (Exception e) { Runtime.Report(handler as MonoBehaviour, e); }
     }
 
     /// <summary>A line an active object: its text, a disabled button, colour, sprite and place in the play field.</summary>

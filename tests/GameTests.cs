@@ -263,4 +263,18 @@ public class MenuJobs : Driven
         Run("wait 0.02");
         Assert.Equal("77", Text("Monedas"));
     }
+
+    [Fact]
+    public void CommentsAreSkippedAThrowingHandlerIsReportedAndABadNumberIsUnknown()
+    {
+        TextWriter errors = Console.Error;
+        var reported = new StringWriter();
+        Console.SetError(reported);
+        string said;
+        try { said = Run("click goToStore   # the store", "click pausarMusica", "wait 1s", "drag joystickIzquierdo left 100", "click goToMenuPrincipal"); }
+        finally { Console.SetError(errors); }
+        Assert.StartsWith("NullReferenceException in menuPrincipal: ", reported.ToString());
+        Assert.Equal("unknown command: wait 1s\nunknown command: drag joystickIzquierdo left 100\n", said.Replace("\r", ""));
+        Assert.NotNull(Seen("menuInicial"));
+    }
 }

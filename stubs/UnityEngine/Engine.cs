@@ -325,7 +325,7 @@ namespace UnityEngine
         }
 
         // As in Unity, a script's exception is reported and the frame goes on.
-        static void Report(MonoBehaviour script, Exception e) =>
+        internal static void Report(MonoBehaviour script, Exception e) =>
             Console.Error.WriteLine($"{e.GetType().Name} in {script.GetType().Name}: {e.Message}");
 
         /// <summary>Collider circles on the x-z plane: contacts that begin and end this frame.</summary>

@@ -97,7 +97,7 @@ public static class Escenas
         jugador.bullet = Prefab("bala", "Untagged", 15, typeof(SpriteRenderer), typeof(BoxCollider), typeof(bulletController))
             .GetComponent<bulletController>();
         jugador.bullet.blood = sangre;
-        jugador.blood = Prefab("charcoSangre", "Untagged", 150, typeof(SpriteRenderer));
+        jugador.blood = Prefab("charcoSangre", "Untagged", 100, typeof(SpriteRenderer));
 
         Etiqueta<ScoreController>("ScoreValue", canvas);
         Etiqueta<HealthController>("HealthValue", Panel(jugador, "barraSalud", canvas, "", true));

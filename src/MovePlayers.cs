@@ -206,8 +206,8 @@ public class MovePlayers : MonoBehaviour {
             botonRecargar.SetActive(false);
             anim.enabled = false;
             // Blood spawns at the player's position with the prefab's own rotation.
-            Instantiate(blood, gameObject.transform.position, blood.transform.rotation);
-            blood.transform.localScale = new Vector3(150f, 150f, 1f);
+            GameObject charco = Instantiate(blood, gameObject.transform.position, blood.transform.rotation);
+            charco.transform.localScale = new Vector3(150f, 150f, 1f);
 
             GetComponent<SpriteRenderer>().sprite = jugadorMuerto;
             audioMuerte = gameObject.AddComponent<AudioSource>();
@@ -266,7 +266,6 @@ public class MovePlayers : MonoBehaviour {
     void Start()
     {
         
-        PlayerPrefs.SetInt("Monedas", 0936363694);
         // anim must be assigned before setArma sets its controller.
         anim = GetComponent<Animator>();
         // Missing keys read as 0, which gives weapon A and no upgrades.

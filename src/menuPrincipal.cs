@@ -666,8 +666,8 @@ public class menuPrincipal : MonoBehaviour {
 
     /// <summary>
     /// Runs when the player leaves the app from the interstitial. It adds 50 coins to the stored
-    /// total, then destroys the ad. Showing another one depends on the new request made in
-    /// downloadApp.
+    /// total, then destroys the ad that was shown. Showing another one depends on the new request
+    /// made in downloadApp.
     /// </summary>
     void Interstitial_onClick(object sender, System.EventArgs e)
     {
@@ -679,7 +679,7 @@ public class menuPrincipal : MonoBehaviour {
 
         PlayerPrefs.SetInt("Monedas", monizas);
 
-        interstitial.Destroy();
+        ((InterstitialAd)sender).Destroy();
 
     }
 
@@ -749,7 +749,10 @@ public class menuPrincipal : MonoBehaviour {
     /// </summary>
     public void efectoLuz() {
 
-        audioLuz = gameObject.AddComponent<AudioSource>();
+        if (!audioLuz)
+        {
+            audioLuz = gameObject.AddComponent<AudioSource>();
+        }
 
         audioLuz.clip = luzSound;
 
@@ -782,8 +785,8 @@ public class menuPrincipal : MonoBehaviour {
         yield return new WaitForSeconds(0.3f);
         luzOscuridad.SetActive(false);
 
-        // Restarts the cycle from efectoLuz rather than looping here, so every cycle runs
-        // efectoLuz's AddComponent call again before the next wait.
+        // Restarts the cycle from efectoLuz rather than looping here; the light's AudioSource is
+        // added on the first cycle only.
         efectoLuz();
 
     }

@@ -18,7 +18,10 @@ public class zombieController : MonoBehaviour {
 	private bool reproduciendo;
 	private bool proteccion;
 	private bool atacandoCarne;
+	private bool mordiendo;
+	private GameObject comiendo;
 	private GameObject pedazoCarne;
+	private AudioSource audioQuejido;
 
 	private GameObject nieblaSangre;
 	public AudioClip[] sonidos;
@@ -94,13 +97,15 @@ public class zombieController : MonoBehaviour {
 	{
 
 		// Player bites start only while not eating bait. Clearing gambetaLatorre lets the bite
-		// routine land.
+		// routine land; a bite loop still running from an earlier contact goes on alone.
 		if (col.gameObject.tag == "personaje" && !atacandoCarne) {
 		
 			anim.SetBool("atacar",true);
 			atacando=true;
 			gambetaLatorre=false;
-			StartCoroutine(sacarVidaRoutine());
+			if (!mordiendo) {
+				StartCoroutine(sacarVidaRoutine());
+			}
 
 		}
 		if (col.gameObject.tag=="OndaExpansiva"){
@@ -112,7 +117,9 @@ public class zombieController : MonoBehaviour {
 		if (col.gameObject.tag == "carne") {
 			anim.SetBool("atacar",true);
 			atacandoCarne=true;
-			StartCoroutine(comer(col.gameObject));
+			if (comiendo != col.gameObject) {
+				StartCoroutine(comer(col.gameObject));
+			}
 		}
 		if (col.gameObject.tag=="Enemy"){
 			Physics.IgnoreCollision(col.gameObject.GetComponent<Collider>(),GetComponent<Collider>());
@@ -139,6 +146,7 @@ public class zombieController : MonoBehaviour {
 	/// </summary>
 	IEnumerator sacarVidaRoutine()
 	{
+		mordiendo = true;
 		yield return new WaitForSeconds(.3f);
 		bool muerto = GameObject.Find ("Personaje").GetComponent<MovePlayers> ().muerto;
 		if (!gambetaLatorre && !muerto) {
@@ -157,9 +165,11 @@ public class zombieController : MonoBehaviour {
 
 
 			AudioClip sonido = quejidos[Random.Range(0, quejidos.Length)];
-			AudioSource audio = gameObject.AddComponent<AudioSource>();
-			audio.clip = sonido;
-			audio.Play();
+			if (!audioQuejido) {
+				audioQuejido = gameObject.AddComponent<AudioSource>();
+			}
+			audioQuejido.clip = sonido;
+			audioQuejido.Play();
 			nieblaSangre.GetComponent<SpriteRenderer>().enabled = true;
 			nieblahit=true;
 			yield return new WaitForSeconds(.1f);
@@ -168,8 +178,10 @@ public class zombieController : MonoBehaviour {
 			yield return new WaitForSeconds(.2f);
 			if(atacando){
 				StartCoroutine(sacarVidaRoutine());
+				yield break;
 			}
 		}
+		mordiendo = false;
 	}
 	/// <summary>
 	/// This plays a random clip from sonidos every 4 seconds. It needs an AudioSource on the
@@ -192,13 +204,16 @@ public class zombieController : MonoBehaviour {
 	/// ends.
 	/// </summary>
 	IEnumerator comer(GameObject carne){
+		comiendo = carne;
 		yield return new WaitForSeconds (.6f);
 		if (carne != null) {		
 			carne.GetComponent<carneController>().life-=1;
 			yield return new WaitForSeconds (.2f);
 			if(atacandoCarne){
 				StartCoroutine(comer(carne));
+				yield break;
 			}
 		}
+		comiendo = null;
 	}
 }

@@ -91,6 +91,17 @@ public class GameJobs : Driven
     }
 
     [Fact]
+    public void AZombieTouchedAgainAtOnceKeepsOneBiteLoop()
+    {
+        Game("wait 8");
+        Transform player = GameObject.Find("Personaje").transform;
+        while (!Runtime.Objects.Any(g => g.tag == "Enemy" && (g.transform.position - player.position).magnitude < 100))
+            Run("wait 0.02");
+        Run("drag joystickIzquierdo 200 100", "wait 0.02", "release joystickIzquierdo", "wait 1.7");
+        Assert.Equal("90", Text("HealthValue"));
+    }
+
+    [Fact]
     public void TheVestTakesBitesUntilKevlarIsGoneThenLifeDoes()
     {
         Coins(50);

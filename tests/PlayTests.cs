@@ -71,7 +71,6 @@ public class PlayJobs : Driven
         Coins(100);
         Run("click goToStore", "click goToSeccionSalud", "click comprarSalud");
         Game();
-        int coins = Prefs("Monedas");
         Hunt(10);
         Assert.Equal("20", Text("ScoreValue"));
         Run("release joystickDerecho");
@@ -79,14 +78,15 @@ public class PlayJobs : Driven
         Assert.Equal("Personaje sprite=jugadorMuerto x=0 z=0", Seen("Personaje"));
         Assert.Null(Seen("barraSalud"));
         Assert.Null(Seen("joystickDerecho"));
-        Assert.NotNull(Seen("charcoSangre(Clone)"));
+        Assert.Equal(new Vector3(150, 150, 1), GameObject.Find("charcoSangre(Clone)").transform.localScale);
+        Assert.Equal(new Vector3(100, 100, 1), GameObject.Find("Personaje").GetComponent<MovePlayers>().blood.transform.localScale);
         Assert.Null(Seen("menuMuerte"));
         Assert.Equal(20, Prefs("Best Score"));
         Run("wait 5");
         Assert.Equal("placaNegra color=0,0,0,255", Seen("placaNegra"));
         Assert.Equal("2", Text("textoCoins"));
         Assert.Equal("20", Text("BestScoreValue"));
-        Assert.Equal(coins + 2, Prefs("Monedas"));
+        Assert.Equal(2, Prefs("Monedas"));
         Assert.Equal(0, Prefs("masSalud"));
     }
 

@@ -95,7 +95,7 @@ public class GameJobs : Driven
     {
         Game("wait 8");
         Transform player = GameObject.Find("Personaje").transform;
-        while (!Runtime.Objects.Any(g => g.tag == "Enemy" && (g.transform.position - player.position).magnitude < 100))
+        for (int i = 0; i < 500 && !Runtime.Objects.Any(g => g.tag == "Enemy" && (g.transform.position - player.position).magnitude < 100); i++)
             Run("wait 0.02");
         Run("drag joystickIzquierdo 200 100", "wait 0.02", "release joystickIzquierdo", "wait 1.7");
         Assert.Equal("90", Text("HealthValue"));

@@ -325,7 +325,7 @@ public class menuPrincipal : MonoBehaviour {
 
     /// <summary>
     /// Redraws the three weapon slots from "Tipo Arma". The equipped slot gets the red tint
-    /// (color2) and the EQUIPPED/EQUIPADO label; the other two get the blue tint (color1) and
+    /// (rojo) and the EQUIPPED/EQUIPADO label; the other two get the blue tint (azul) and
     /// EQUIP/EQUIPAR. Any value other than 0, 1 or 2 leaves the slots as they are. "idioma" 0 is
     /// English, and any other value is Spanish.
     /// </summary>
@@ -334,12 +334,12 @@ public class menuPrincipal : MonoBehaviour {
         int tipoArma = PlayerPrefs.GetInt("Tipo Arma");
         int idioma = PlayerPrefs.GetInt("idioma");
 
-        Color color1 = new Color32(16, 94, 223, 50);
-        Color color2 = new Color32(231, 0, 0, 70);
+        Color azul = new Color32(16, 94, 223, 50);
+        Color rojo = new Color32(231, 0, 0, 70);
 
         if (tipoArma == 0)
         {
-            btnequiparGlock.GetComponent<Image>().color = color2;
+            btnequiparGlock.GetComponent<Image>().color = rojo;
             if (idioma == 0)
             {
                 textA.text = "EQUIPPED";
@@ -350,7 +350,7 @@ public class menuPrincipal : MonoBehaviour {
             }
 
 
-            btnequiparM4.GetComponent<Image>().color = color1;
+            btnequiparM4.GetComponent<Image>().color = azul;
             if (idioma == 0)
             {
                 textB.text = "EQUIP";
@@ -359,7 +359,7 @@ public class menuPrincipal : MonoBehaviour {
             {
                 textB.text = "EQUIPAR";
             }
-            btnequiparAK.GetComponent<Image>().color = color1;
+            btnequiparAK.GetComponent<Image>().color = azul;
             if (idioma == 0)
             {
                 textC.text = "EQUIP";
@@ -369,7 +369,7 @@ public class menuPrincipal : MonoBehaviour {
                 textC.text = "EQUIPAR";
             }
 
-            imageA.color = color2;
+            imageA.color = rojo;
             imageB.color = Color.white;
             imageC.color = Color.white;
 
@@ -377,7 +377,7 @@ public class menuPrincipal : MonoBehaviour {
         }
         else if (tipoArma == 1)
         {
-            btnequiparGlock.GetComponent<Image>().color = color1;
+            btnequiparGlock.GetComponent<Image>().color = azul;
             if (idioma == 0)
             {
                 textA.text = "EQUIP";
@@ -388,7 +388,7 @@ public class menuPrincipal : MonoBehaviour {
             }
 
 
-            btnequiparM4.GetComponent<Image>().color = color2;
+            btnequiparM4.GetComponent<Image>().color = rojo;
             if (idioma == 0)
             {
                 textB.text = "EQUIPPED";
@@ -398,7 +398,7 @@ public class menuPrincipal : MonoBehaviour {
                 textB.text = "EQUIPADO";
             }
 
-            btnequiparAK.GetComponent<Image>().color = color1;
+            btnequiparAK.GetComponent<Image>().color = azul;
             if (idioma == 0)
             {
                 textC.text = "EQUIP";
@@ -409,12 +409,12 @@ public class menuPrincipal : MonoBehaviour {
             }
 
             imageA.color = Color.white;
-            imageB.color = color2;
+            imageB.color = rojo;
             imageC.color = Color.white;
         }
         else if (tipoArma == 2)
         {
-            btnequiparGlock.GetComponent<Image>().color = color1;
+            btnequiparGlock.GetComponent<Image>().color = azul;
             if (idioma == 0)
             {
                 textA.text = "EQUIP";
@@ -425,7 +425,7 @@ public class menuPrincipal : MonoBehaviour {
             }
 
 
-            btnequiparM4.GetComponent<Image>().color = color1;
+            btnequiparM4.GetComponent<Image>().color = azul;
             if (idioma == 0)
             {
                 textB.text = "EQUIP";
@@ -435,7 +435,7 @@ public class menuPrincipal : MonoBehaviour {
                 textB.text = "EQUIPAR";
             }
 
-            btnequiparAK.GetComponent<Image>().color = color2;
+            btnequiparAK.GetComponent<Image>().color = rojo;
             if (idioma == 0)
             {
                 textC.text = "EQUIPPED";
@@ -447,7 +447,7 @@ public class menuPrincipal : MonoBehaviour {
 
             imageA.color = Color.white;
             imageB.color = Color.white;
-            imageC.color = color2;
+            imageC.color = rojo;
         }
     }
 
@@ -901,8 +901,7 @@ public class menuPrincipal : MonoBehaviour {
 
             txtPrecioCubierta.text = "TIRE";
             txtPrecioCubierta.fontSize = 23;
-            Vector2 posCubiertaIngles = new Vector2(-22.8f, 0.5f);
-            txtPrecioCubierta.transform.localPosition = posCubiertaIngles;
+            txtPrecioCubierta.transform.localPosition = new Vector2(-22.8f, 0.5f);
 
             txtPrecioMina.text = "MINE";
             txtPrecioCarne.text = "BAIT";
@@ -951,8 +950,7 @@ public class menuPrincipal : MonoBehaviour {
 
             txtPrecioCubierta.text = "CUBIERTA";
             txtPrecioCubierta.fontSize = 18;
-            Vector2 posCubiertaES = new Vector2(-32.1f,-3.2f);
-            txtPrecioCubierta.transform.localPosition = posCubiertaES; ;
+            txtPrecioCubierta.transform.localPosition = new Vector2(-32.1f,-3.2f);
 
             txtPrecioMina.text = "MINA";
             txtPrecioCarne.text = "CEBO";

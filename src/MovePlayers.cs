@@ -15,7 +15,7 @@ public class MovePlayers : MonoBehaviour {
     public Transform fireshotPoint;
     public float velocidadBala;
 
-    private float nextFire = 0.1f; 
+    private float lastFire = 0.1f; 
     public float fireRate;
 
     public int cantBalas;
@@ -58,7 +58,7 @@ public class MovePlayers : MonoBehaviour {
 
     public int danoBala;
 
-    private Color myColor = new Color32(219, 94, 94, 218);
+    private Color colorBotonJoystick = new Color32(219, 94, 94, 218);
     public float moveSpeed = 550f;
     public int tipoArma;
     int monedas;
@@ -157,13 +157,13 @@ public class MovePlayers : MonoBehaviour {
             else
             {
                 anim.SetBool("disparar", false);
-                botonJoystick.color = myColor;
+                botonJoystick.color = colorBotonJoystick;
 
             }
         }
         else
         {
-            botonJoystick.color = myColor;
+            botonJoystick.color = colorBotonJoystick;
             anim.SetBool("disparar", false);
 
         }
@@ -225,16 +225,15 @@ public class MovePlayers : MonoBehaviour {
     {
         if (cantBalas > 0)
         {
-            // nextFire holds the last shot time. With fireRate 0.2 and a shot at 3.0 s, the next
-            // shot fires after 3.2 s. The starting 0.1 holds the first shot until fireRate + 0.1
-            // s.
-            if (Time.time > fireRate + nextFire)
+            // With fireRate 0.2 and a shot at 3.0 s, the next shot fires after 3.2 s. The starting
+            // 0.1 holds the first shot until fireRate + 0.1 s.
+            if (Time.time > fireRate + lastFire)
             {
                 anim.SetBool("disparar", true);
                 anim.SetBool("recargar", false);
                 StartCoroutine(generarLuzDisparo());
 
-                bulletController newBullet = Instantiate(bullet, fireshotPoint.position, fireshotPoint.rotation) as bulletController;
+                bulletController newBullet = Instantiate(bullet, fireshotPoint.position, fireshotPoint.rotation);
                 newBullet.transform.localScale = new Vector3(15f, 15f, 1f);
                 newBullet.speed = velocidadBala;
                 newBullet.dano = danoBala;
@@ -242,7 +241,7 @@ public class MovePlayers : MonoBehaviour {
                 cantBalas--;
                 ammoText.text = cantBalas.ToString();
                 audiosDisparos[tipoArma].Play();
-                nextFire = Time.time;
+                lastFire = Time.time;
                 botonJoystick.color = Color.red;
 
                 // Stays red until a reload sets it back to white.

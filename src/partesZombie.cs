@@ -10,8 +10,8 @@ public class partesZombie : MonoBehaviour {
 	void Update () {
 		// At 0.15 per second, alpha falls from 1 to zero in about 6.7 seconds.
 		alpha -= 0.15f *Time.deltaTime;
-		Color fadedRed = new Color (1, 1, 1, alpha);
-		GetComponent<SpriteRenderer>().color= fadedRed;
+		Color faded = new Color (1, 1, 1, alpha);
+		GetComponent<SpriteRenderer>().color= faded;
 		Destroy(this.gameObject,7);
 	}
 }

@@ -13,8 +13,8 @@ public class volverNegro : MonoBehaviour {
 		if (isActiveAndEnabled){
 					// At 0.2 per second, the black overlay goes from clear to opaque in 5 seconds.
 					alpha+=0.2f*Time.deltaTime;
-					Color fadedRed = new Color (0, 0, 0, alpha);
-					GetComponent<Image>().color= fadedRed;
+					Color fadedBlack = new Color (0, 0, 0, alpha);
+					GetComponent<Image>().color= fadedBlack;
 					Destroy(this.gameObject,7);
 		}
 	}

@@ -81,8 +81,8 @@ public class zombieController : MonoBehaviour {
 		{
 			// Each death adds 10 points and leaves one randomly chosen remains prefab.
 			GameObject.Find ("ScoreValue").GetComponent<ScoreController>().valor += 10;
-			GameObject dino = parteZombie [Random.Range (0, parteZombie.Length)];
-			Instantiate (dino,transform.localPosition, transform.rotation);
+			GameObject parte = parteZombie [Random.Range (0, parteZombie.Length)];
+			Instantiate (parte,transform.localPosition, transform.rotation);
 
 			Destroy(this.gameObject);
 			// Destroying the object stops its coroutines, so a blood flash shown at death is
